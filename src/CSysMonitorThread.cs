@@ -210,7 +210,7 @@ namespace SysLogMgr
 			listener.BeginAccept(new AsyncCallback(AcceptCallback), listener);
 		}
 
-		private static void mapMsgType(string strMsgType, out string strFacility, out string strSeverity, out int intFacitity, out int intSeverity)
+		internal static void mapMsgType(string strMsgType, out string strFacility, out string strSeverity, out int intFacitity, out int intSeverity)
 		{
 			strFacility="";
 			strSeverity="";
@@ -335,7 +335,7 @@ namespace SysLogMgr
 					int intOrder=0;
 					string strMsgType="";
 					strMsgType=strMsg.Substring(first+1, second-first-1);
-					if(int.Parse(strMsgType)>10 && int.Parse(strMsgType)<100) intOrder=1;	else if(int.Parse(strMsgType)>100)intOrder=2;
+					if(int.Parse(strMsgType)>=10 && int.Parse(strMsgType)<100) intOrder=1;	else if(int.Parse(strMsgType)>=100)intOrder=2;
 
 					string strHostAddress="";
 					string strDesc="";

@@ -522,6 +522,7 @@ namespace SysLogMgr
 			this.m_lstProcessView.SmallImageList = this.m_imglistSmallNew;
 			this.m_lstProcessView.TabIndex = 7;
 			this.m_lstProcessView.View = System.Windows.Forms.View.Details;
+			this.m_lstProcessView.DoubleClick += new System.EventHandler(this.m_lstProcessView_DoubleClick);
 			// 
 			// m_colDateTime
 			// 
@@ -1026,6 +1027,12 @@ namespace SysLogMgr
 		/// <summary> Function to update status at bottom attribute portion of Status Bar </summary>
 		public void UpdateStatusBar(string strHostIP, int intListenPort, string m_strType) 
 		{
+			// The monitor thread calls this too; the status bar is redrawn only on its own thread.
+			if (m_statusBar.InvokeRequired)
+			{
+				m_statusBar.BeginInvoke((MethodInvoker)delegate { UpdateStatusBar(strHostIP, intListenPort, m_strType); });
+				return;
+			}
 			m_statusBar.Text=versionstring;
 			m_statusBar.Text=m_statusBar.Text+"   SysLog Daemon at: "+
 				strHostIP+":"+intListenPort.ToString();
@@ -1575,7 +1582,7 @@ namespace SysLogMgr
 			hash.Add("Clear SysLog View",10);
 			hash.Add("Clear Alarm View",11);
 			hash.Add("SysLog Enquiry",12);
-			hash.Add("Alarm Log View",13);
+			hash.Add("Alarm Log Enquiry",13);
 			hash.Add("800 x 600",14);
 			hash.Add("1024 x 768",15);
 			
