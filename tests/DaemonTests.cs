@@ -51,8 +51,8 @@ namespace SysLogMgr.Tests
 		public void DateFormTakesTheSenderAsHost()
 		{
 			daemon.Send("<134>date=2026-12-14 time=10:11:12 devname=fw1 log=traffic");
-			Ui.WaitFor(() => daemon.SysLogView.Items.Cast<ListViewItem>().Any(i => i.Text == "2026-12-14 10:11:12"), "the row");
-			ListViewItem row = daemon.SysLogView.Items.Cast<ListViewItem>().First(i => i.Text == "2026-12-14 10:11:12");
+			Ui.WaitFor(() => daemon.SysLogRows().Any(i => i.Text == "2026-12-14 10:11:12"), "the row");
+			ListViewItem row = daemon.SysLogRows().First(i => i.Text == "2026-12-14 10:11:12");
 			Assert.Equal(new[] { "127.0.0.1", "Local Use Zero", "Informational" }, Fields(row).Skip(1).Take(3).ToArray());
 		}
 

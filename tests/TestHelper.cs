@@ -53,7 +53,7 @@ namespace SysLogMgr.Tests
 
 		public static string Get(string strSection, string strKey)
 		{
-			return CSysConfig.getSetting(strSection, strKey, null);
+			return CSysConfig.getSetting(strSection, strKey, "(missing)");
 		}
 	}
 
@@ -120,8 +120,8 @@ namespace SysLogMgr.Tests
 				catch (Exception ex) { error = ex; f.Close(); }
 			};
 			timer.Start();
-			open();
-			timer.Stop();
+			try { open(); }
+			finally { timer.Stop(); }
 			if (error != null)
 				throw new Exception("in the dialog", error);
 			Assert.True(shown != null, "no dialog was shown");
@@ -205,9 +205,15 @@ namespace SysLogMgr.Tests
 			return Row(strDesc);
 		}
 
+		/// <summary> The rows of the SysLog view that the daemon's thread has filled in </summary>
+		public ListViewItem[] SysLogRows()
+		{
+			return SysLogView.Items.Cast<ListViewItem>().Where(i => i.SubItems.Count == 6).ToArray();
+		}
+
 		public ListViewItem Row(string strDesc)
 		{
-			return SysLogView.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems.Count == 6 && i.SubItems[5].Text == strDesc);
+			return SysLogRows().FirstOrDefault(i => i.SubItems[5].Text == strDesc);
 		}
 
 		public string[] AlarmRows()
