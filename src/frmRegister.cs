@@ -90,7 +90,8 @@ namespace SysLogMgr
 			if (m_strExpireDate == "99999999")
 				m_lblStatus.Text = "This copy of SysLog Daemon is registered.";
 			else
-				m_lblStatus.Text = "This is an evaluation copy of SysLog Daemon. The evaluation ends on " +
+				m_lblStatus.Text = "This is an evaluation copy of SysLog Daemon. The evaluation " +
+					(m_strExpireDate.CompareTo(DateTime.Now.ToString("yyyyMMdd")) < 0 ? "ended" : "ends") + " on " +
 					DateTime.ParseExact(m_strExpireDate, "yyyyMMdd", null).ToString("d MMMM yyyy") + ".";
 		}
 

@@ -63,14 +63,29 @@ namespace SysLogMgr.Tests
 			Ini.Set("Channel", "2", "True");
 		}
 
-		/// <summary> Sends a datagram from a host and tells whether it raised the beep </summary>
-		bool Beeps(string strHost)
+		/// <summary> Sends a datagram from a host and returns the alarm rows it gave </summary>
+		string[] Alarms(string strHost)
 		{
 			string strDesc = "from " + strHost + " " + Guid.NewGuid();
 			daemon.SendAndWait("<13>Dec 14 10:00:00 " + strHost + " " + strDesc, strDesc);
 			// The alarm follows the row in the same callback; the next datagram's row shows it is done
 			daemon.SendAndWait("<13>Dec 14 10:00:00 marker " + strDesc + "+", strDesc + "+");
-			return daemon.AlarmRows().Contains("Beep||Success");
+			return daemon.AlarmRows();
+		}
+
+		bool Beeps(string strHost)
+		{
+			return Alarms(strHost).Contains("Beep||Success");
+		}
+
+		[Theory]
+		[InlineData("2", "Beep||Success")]
+		[InlineData("3", "Wave||Success")]
+		public void SoundChannelGivesItsAlarm(string strChannel, string strRow)
+		{
+			Ini.Set("Sound", "Enable", "True");
+			Ini.Set("Channel", strChannel, "True");
+			Assert.Equal(new[] { strRow }, Alarms("somehost").Distinct());
 		}
 
 		/// <summary> Saves the Filter dialog after fill has set its controls </summary>

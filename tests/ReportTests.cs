@@ -72,7 +72,8 @@ namespace SysLogMgr.Tests
 		}
 
 		[Theory]
-		[InlineData("20270113", "ends on 13 January 2027")]
+		[InlineData("20991231", "ends on 31 December 2099")]
+		[InlineData("20261104", "ended on 4 November 2026")]
 		[InlineData("99999999", "is registered")]
 		public void RegisterShowsTheEvaluation(string strExpireDate, string strShown)
 		{
@@ -90,7 +91,7 @@ namespace SysLogMgr.Tests
 		{
 			frmMain main = new frmMain();
 			IntPtr handle = main.Handle;
-			main.strExpireDate = "20270113";
+			main.strExpireDate = "20991231";
 			frmRegister shown = (frmRegister)Ui.WithDialog(() => Ui.Menu(main, "Register").PerformClick(),
 				f => Ui.Field<Button>(f, "m_btnQuit").PerformClick());
 			Assert.True(shown.m_ret);
