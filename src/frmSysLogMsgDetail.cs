@@ -6,18 +6,19 @@ namespace SysLogMgr
 {
 	/// <summary>
 	/// A row of the SysLog view, opened by a double-click on it: its fields, read-only.
+	/// frmAlertLogDetail shows a row of the alarm view in the same fields.
 	/// </summary>
 	public class frmSysLogMsgDetail : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label m_lblDateTime;
 		private System.Windows.Forms.TextBox m_txtDateTime;
-		private System.Windows.Forms.Label m_lblHost;
+		protected System.Windows.Forms.Label m_lblHost;
 		private System.Windows.Forms.TextBox m_txtHost;
-		private System.Windows.Forms.Label m_lblFacility;
+		protected System.Windows.Forms.Label m_lblFacility;
 		private System.Windows.Forms.TextBox m_txtFacility;
-		private System.Windows.Forms.Label m_lblSeverity;
+		protected System.Windows.Forms.Label m_lblSeverity;
 		private System.Windows.Forms.TextBox m_txtSeverity;
-		private System.Windows.Forms.Label m_lblDescription;
+		protected System.Windows.Forms.Label m_lblDescription;
 		private System.Windows.Forms.TextBox m_txtDescription;
 		private System.Windows.Forms.Button m_btnClose;
 
