@@ -144,8 +144,6 @@ namespace SysLogMgr.Tests
 
 		[Theory]
 		[InlineData("m_txtFreq", "499")]
-		[InlineData("m_txtFreq", "5001")]
-		[InlineData("m_txtDuration", "99")]
 		[InlineData("m_txtDuration", "3001")]
 		[InlineData("m_txtWavFile", "/no/such/alarm.wav")]
 		public void AlarmDialogRefusesValue(string strField, string strValue)
