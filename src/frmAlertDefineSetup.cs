@@ -276,9 +276,9 @@ namespace SysLogMgr
 		/// <summary> A host list [IP] Alert0, Alert1, ... up to its first empty entry, one a line </summary>
 		private static string GetHosts(string strPrefix)
 		{
-			string strHosts = "";
-			for (int i=0; CSysConfig.getSetting("IP", strPrefix+i.ToString(), "") != ""; i++)
-				strHosts += CSysConfig.getSetting("IP", strPrefix+i.ToString(), "") + "\r\n";
+			string strHosts = "", strHost;
+			for (int i=0; (strHost = CSysConfig.getSetting("IP", strPrefix+i.ToString(), "")) != ""; i++)
+				strHosts += strHost + "\r\n";
 			return strHosts;
 		}
 
