@@ -7,6 +7,7 @@ namespace SysLogMgr
 	/// <summary>
 	/// Help > Register, also opened when the evaluation is over: shows whether this copy is
 	/// registered or when its evaluation ends, and lets the user go on or quit the program.
+	/// Once the evaluation has ended, only quitting is offered.
 	/// </summary>
 	public class frmRegister : System.Windows.Forms.Form
 	{
@@ -16,7 +17,7 @@ namespace SysLogMgr
 
 		/// <summary> "99999999" for a registered copy, else the evaluation's end as yyyyMMdd </summary>
 		public string m_strExpireDate = "";
-		/// <summary> True when the user chose to quit the program </summary>
+		/// <summary> True when the program is to end: the user chose Quit, or the evaluation has ended </summary>
 		public bool m_ret = false;
 
 		public frmRegister()
@@ -90,9 +91,14 @@ namespace SysLogMgr
 			if (m_strExpireDate == "99999999")
 				m_lblStatus.Text = "This copy of SysLog Daemon is registered.";
 			else
+			{
+				// An ended evaluation ends the program however the dialog is closed
+				m_ret = m_strExpireDate.CompareTo(DateTime.Now.ToString("yyyyMMdd")) < 0;
+				m_btnContinue.Visible = !m_ret;
 				m_lblStatus.Text = "This is an evaluation copy of SysLog Daemon. The evaluation " +
-					(m_strExpireDate.CompareTo(DateTime.Now.ToString("yyyyMMdd")) < 0 ? "ended" : "ends") + " on " +
+					(m_ret ? "ended" : "ends") + " on " +
 					DateTime.ParseExact(m_strExpireDate, "yyyyMMdd", null).ToString("d MMMM yyyy") + ".";
+			}
 		}
 
 		private void m_btnContinue_Click(object sender, System.EventArgs e)

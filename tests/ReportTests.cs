@@ -73,7 +73,6 @@ namespace SysLogMgr.Tests
 
 		[Theory]
 		[InlineData("20991231", "ends on 31 December 2099")]
-		[InlineData("20261104", "ended on 4 November 2026")]
 		[InlineData("99999999", "is registered")]
 		public void RegisterShowsTheEvaluation(string strExpireDate, string strShown)
 		{
@@ -86,14 +85,26 @@ namespace SysLogMgr.Tests
 			Assert.False(daemon.Main.IsDisposed);
 		}
 
-		[Fact]
-		public void RegisterQuitClosesTheMainWindow()
+		[Theory]
+		[InlineData("20991231", "m_btnQuit")]
+		// An ended evaluation offers no Continue, and closing the dialog ends the program too
+		[InlineData("20261104", null)]
+		public void RegisterQuitClosesTheMainWindow(string strExpireDate, string strButton)
 		{
 			frmMain main = new frmMain();
 			IntPtr handle = main.Handle;
-			main.strExpireDate = "20991231";
-			frmRegister shown = (frmRegister)Ui.WithDialog(() => Ui.Menu(main, "Register").PerformClick(),
-				f => Ui.Field<Button>(f, "m_btnQuit").PerformClick());
+			main.strExpireDate = strExpireDate;
+			frmRegister shown = (frmRegister)Ui.WithDialog(() => Ui.Menu(main, "Register").PerformClick(), f =>
+			{
+				Assert.Equal(strButton != null, Ui.Field<Button>(f, "m_btnContinue").Visible);
+				if (strButton != null)
+					Ui.Field<Button>(f, strButton).PerformClick();
+				else
+				{
+					Assert.Contains("ended on 4 November 2026", Ui.Field<Label>(f, "m_lblStatus").Text);
+					f.Close();
+				}
+			});
 			Assert.True(shown.m_ret);
 			Assert.True(main.IsDisposed);
 		}
