@@ -141,7 +141,7 @@ namespace SysLogMgr
 						GetPrivateProfileString("LogFile", "0", "",
 												strhost, intMsgLength, CSysConfig.getSysIniFilePath());
 						string[] strValue=strhost.ToString().Split('|');
-						m_strLogPath=strValue[1];
+						m_strLogPath=strValue.Length>1 ? strValue[1] : "";
 						if(m_strLogPath=="")
 							m_strLogPath=Environment.CurrentDirectory+"\\Log";
 						// Create LogFolder if not exists
@@ -182,12 +182,14 @@ namespace SysLogMgr
 						}
 					}
 
-					m_frmMain.UpdateStatusBar(strAddress, intPort, "Started");
+					if(m_boolRunning && !m_boolPause)
+						m_frmMain.UpdateStatusBar(strAddress, intPort, "Started");
 					Thread.Sleep(CSysConfig.getMonitorTimeInterval());
 				}
 				catch(Exception errEx)
 				{
 					m_boolRunning=false;
+					if(listener!=null) listener.Close();
 					MessageBox.Show("Cannot blind the listen socket !", "Error");
 					m_frmMain.UpdateStatusBar(strAddress, intPort, "Stopped");
 					frmMain.m_ErrorLog.LogEvent(errEx.ToString());
@@ -327,7 +329,7 @@ namespace SysLogMgr
 						intValid=1;
 
 					// Trim the strMsg
-					strMsg.Trim();
+					strMsg=strMsg.Trim();
 
 					// Get the msg type
 					int first=strMsg.IndexOf("<", 0);
@@ -372,15 +374,15 @@ namespace SysLogMgr
 						strTimeStamp+=strMsg.Substring(intOrder+24, 8).Trim();
 
 						first=strMsg.IndexOf("src=")+4;
-						strHostAddress=strMsg.Substring(strMsg.Length-first);
+						strHostAddress=strMsg.Substring(first);
 						second=strHostAddress.IndexOf(" ", 0);
 						strHostAddress=strHostAddress.Substring(0, second+1).Trim();
 
 						int found=((IPEndPoint)tmpRemote).ToString().IndexOf(":",0, ((IPEndPoint)tmpRemote).ToString().Length);
 						strHostAddress=((IPEndPoint)tmpRemote).ToString().Substring(0, found);
 
-						// Get mesage
-						strDesc=strMsg.Substring(second+15, strMsg.Length-second-15);
+						// Get mesage, the text after the src= value
+						strDesc=strMsg.Substring(first+second+1);
 
 						strDesc=strDesc.Replace("\r", "");
 						strDesc=strDesc.Replace("\n", "");
@@ -525,6 +527,7 @@ namespace SysLogMgr
 
 								UdpClient udp=new UdpClient(ipAddr, ipPort);
 								udp.Send(msg, intReceived);
+								udp.Close();
 							}
 
 							// Send the email out if the email server is enabled, the
@@ -561,6 +564,12 @@ namespace SysLogMgr
 						}
 					}
 				}//if paused
+				else
+				{
+					// End the receive of a datagram that is dropped while paused
+					EndPoint tmpRemote=new IPEndPoint(IPAddress.Any, 0);
+					listener.EndReceiveFrom(ar, ref tmpRemote);
+				}
 				allDone.Set();
 			}
 			catch(Exception ex)
@@ -650,6 +659,9 @@ namespace SysLogMgr
 		{
 			m_boolRunning=false;
 			m_SysLog=null;
+			// Free the port and wake the thread that waits for the next datagram
+			if(listener!=null) listener.Close();
+			allDone.Set();
 		}
 		// Pause the monitor
 		public void PauseIndLogMonitorThread()

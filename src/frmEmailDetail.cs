@@ -1409,8 +1409,17 @@ namespace SysLogMgr
 			Message = "<"+Pri+">"+TerminalTime+" "+Sender+" "+ m_txtMessage.Text.Trim();        
 			Byte[] SendBytes;
 			SendBytes = Encoding.UTF8.GetBytes(Message);
-	        UdpClient udpClient = new UdpClient(m_txtSysLogIP.Text.Trim(),System.Int32.Parse(m_txtSysLogPort.Text.Trim())); 
-			udpClient.Send(SendBytes,SendBytes.Length);
+			try
+			{
+				UdpClient udpClient = new UdpClient(m_txtSysLogIP.Text.Trim(),System.Int32.Parse(m_txtSysLogPort.Text.Trim())); 
+				udpClient.Send(SendBytes,SendBytes.Length);
+				udpClient.Close();
+			}
+			catch (Exception ex)
+			{
+				// A port that is not a number, or a host that cannot be resolved
+				MessageBox.Show(ex.Message,this.Text);
+			}
 		}
 
 		private void m_btnPlay_Click(object sender, System.EventArgs e)
@@ -1437,8 +1446,10 @@ namespace SysLogMgr
 		/// </summary>
 		private bool ValidateBeep()
 		{
-			int Freq = Int32.Parse(m_txtFreq.Text);
-			int Duration = Int32.Parse(m_txtDuration.Text);
+			// A box that is empty or holds no valid number reads as 0, which is out of range
+			int Freq, Duration;
+			Int32.TryParse(m_txtFreq.Text, out Freq);
+			Int32.TryParse(m_txtDuration.Text, out Duration);
 			if ((Freq < 500)||(Freq > 5000))
 			{
 				MessageBox.Show("Please specify frequency within 500 Hz to 5000 Hz inclusively !",this.Text);
@@ -1486,7 +1497,7 @@ namespace SysLogMgr
 			m_FileDialog.Filter = "Wav Files(*.wav)|*.wav";
 			if (this.m_txtWavFile.Text.Trim() != "")
 			{
-				m_FileDialog.InitialDirectory = this.m_txtWavFile.Text.Trim();
+				m_FileDialog.InitialDirectory = Path.GetDirectoryName(this.m_txtWavFile.Text.Trim());
 			}
 			else
 			{

@@ -907,9 +907,9 @@ namespace SysLogMgr
 			GetPrivateProfileString("LogFile","1","",sb_log_path_tmp,1024,
 				CSysConfig.getSysIniFilePath());
 			string[] arr = sb_log_path_tmp.ToString().Split('|');
-			// Each entry has the form "type|path". A value with no '|' yields a one-element array,
-			// and arr[1] throws. An empty path falls back to the Log folder.
-			string m_strType = arr[0], m_strPath = arr[1];
+			// Each entry has the form "type|path". A missing entry, or one with no '|', and an
+			// empty path fall back to the Log folder.
+			string m_strType = arr[0], m_strPath = arr.Length>1 ? arr[1] : "";
 			if (m_strPath=="") m_strPath = System.Environment.CurrentDirectory+"\\Log";
 			m_ErrorLog = new CLog(m_strPath,true,"E");
 			sb_log_path_tmp=null;
@@ -918,7 +918,7 @@ namespace SysLogMgr
 			GetPrivateProfileString("LogFile","2","",sb_log_path_tmp,1024,
 				CSysConfig.getSysIniFilePath());
 			arr = sb_log_path_tmp.ToString().Split('|');
-			m_strType = arr[0]; m_strPath = arr[1];
+			m_strType = arr[0]; m_strPath = arr.Length>1 ? arr[1] : "";
 			if (m_strPath=="") m_strPath = System.Environment.CurrentDirectory+"\\Log";
 			m_AlertLog = new CLog(m_strPath,true,"A");
 			sb_log_path_tmp=null;
@@ -1061,7 +1061,7 @@ namespace SysLogMgr
 					if (sb_log_path_tmp.ToString().Length!=0) 
 					{
 						string[] arr = sb_log_path_tmp.ToString().Split('|');
-						string m_strType = arr[0], m_strPath = arr[1];
+						string m_strType = arr[0], m_strPath = arr.Length>1 ? arr[1] : "";
 						if (m_strPath=="") m_strPath = System.Environment.CurrentDirectory+"\\Log";
 
 						monitor[i] = new CSysMonitorThread(i,m_strPath,this);
@@ -1153,7 +1153,7 @@ namespace SysLogMgr
 				if (monitor[i] != null)	
 				{
 					monitor[i].ResumeIndLogMonitorThread();
-					m_ErrorLog.LogEvent("Pause SysLog Daemon");
+					m_ErrorLog.LogEvent("Resume SysLog Daemon");
 					m_mnuStart.Enabled=true;
 				}
 			m_boolStarted=true;

@@ -50,10 +50,8 @@ namespace SysLogMgr.Tests
 		[Fact]
 		public void DateFormTakesTheSenderAsHost()
 		{
-			daemon.Send("<134>date=2026-12-14 time=10:11:12 devname=fw1 log=traffic");
-			Ui.WaitFor(() => daemon.SysLogRows().Any(i => i.Text == "2026-12-14 10:11:12"), "the row");
-			ListViewItem row = daemon.SysLogRows().First(i => i.Text == "2026-12-14 10:11:12");
-			Assert.Equal(new[] { "127.0.0.1", "Local Use Zero", "Informational" }, Fields(row).Skip(1).Take(3).ToArray());
+			ListViewItem row = daemon.SendAndWait("<134>date=2026-12-14 time=10:11:12 devname=fw1 src=10.0.0.5 port blocked", "port blocked");
+			Assert.Equal(new[] { "2026-12-14 10:11:12", "127.0.0.1", "Local Use Zero", "Informational" }, Fields(row).Take(4).ToArray());
 		}
 
 		/// <summary> Beep alarms on, as the Alarm dialog saves them </summary>
@@ -188,6 +186,32 @@ namespace SysLogMgr.Tests
 			Ini.Set("EmailServer", "Retry", "1");
 			daemon.Send("<10>Dec 14 10:00:00 mailhost nobody listens");
 			Ui.WaitFor(() => daemon.AlarmRows().Contains("Email|admin@mail.example|Fail"), "the Fail row");
+		}
+	}
+}
+
+namespace SysLogMgr.Tests
+{
+	/// <summary> Exit with the daemon running, outside the shared daemon's collection </summary>
+	public class DaemonExitTests
+	{
+		[Fact]
+		public void ExitStopsListening()
+		{
+			int intPort = Ini.FreeUdpPort();
+			DaemonFixture daemon = new DaemonFixture(intPort);
+			Assert.EndsWith("127.0.0.1:" + intPort + " Started", Ui.Field<StatusBar>(daemon.Main, "m_statusBar").Text);
+			Ui.Menu(daemon.Main, "Exit").PerformClick();
+			using (UdpClient probe = new UdpClient())
+			{
+				// A datagram to a port that nobody listens on is refused
+				probe.Connect(IPAddress.Loopback, intPort);
+				probe.Client.ReceiveTimeout = 5000;
+				probe.Send(new byte[] { 0 }, 1);
+				IPEndPoint from = null;
+				SocketException refused = Assert.Throws<SocketException>(() => probe.Receive(ref from));
+				Assert.Equal(SocketError.ConnectionRefused, refused.SocketErrorCode);
+			}
 		}
 	}
 }

@@ -144,6 +144,7 @@ namespace SysLogMgr.Tests
 
 		[Theory]
 		[InlineData("m_txtFreq", "499")]
+		[InlineData("m_txtFreq", "")]
 		[InlineData("m_txtDuration", "3001")]
 		[InlineData("m_txtWavFile", "/no/such/alarm.wav")]
 		public void AlarmDialogRefusesValue(string strField, string strValue)
@@ -171,6 +172,10 @@ namespace SysLogMgr.Tests
 					Control<ComboBox>(f, "m_cboFacility").SelectedIndex = 1;
 					Control<ComboBox>(f, "m_cboSeverity").SelectedIndex = 2;
 					Control<TextBox>(f, "m_txtMessage").Text = "test message";
+					// A port that is not a number is reported, and the dialog stays
+					Control<TextBox>(f, "m_txtSysLogPort").Text = "";
+					Ui.Answer(() => Control<Button>(f, "m_btnSysLogTestConnection").PerformClick(), DialogResult.OK);
+					Control<TextBox>(f, "m_txtSysLogPort").Text = ((IPEndPoint)receiver.Client.LocalEndPoint).Port.ToString();
 					Control<Button>(f, "m_btnSysLogTestConnection").PerformClick();
 					f.Close();
 				});

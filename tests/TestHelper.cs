@@ -178,9 +178,15 @@ namespace SysLogMgr.Tests
 	{
 		public frmMain Main;
 
-		public DaemonFixture()
+		public DaemonFixture() : this(Ini.Port)
+		{
+		}
+
+		/// <summary> The daemon on another port </summary>
+		internal DaemonFixture(int intPort)
 		{
 			Ini.Reset();
+			Ini.Set("Network", "Port", intPort.ToString());
 			Main = new frmMain();
 			CSysConfig.Load();
 			frmMain.m_ErrorLog = new CLog(Ini.LogFolder, true, "E");
@@ -224,11 +230,9 @@ namespace SysLogMgr.Tests
 
 		public void Dispose()
 		{
-			// The monitor thread ends after one more datagram
 			foreach (CSysMonitorThread monitor in Ui.Field<CSysMonitorThread[]>(Main, "monitor"))
 				if (monitor != null)
 					monitor.StopIndLogMonitorThread();
-			Send("<13>Dec 14 00:00:00 tests done");
 		}
 	}
 
