@@ -164,8 +164,9 @@ namespace SysLogMgr.Tests
 			using (UdpClient receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
 			{
 				receiver.Client.ReceiveTimeout = 10000;
+				string strPort = ((IPEndPoint)receiver.Client.LocalEndPoint).Port.ToString();
 				Ini.Set("SysLogServer", "Enabled", "True");
-				Ini.Set("SysLogServer", "Port", ((IPEndPoint)receiver.Client.LocalEndPoint).Port.ToString());
+				Ini.Set("SysLogServer", "Port", strPort);
 				Ui.WithDialog(() => new frmEmailDetail().ShowDialog(), f =>
 				{
 					Control<TabControl>(f, "m_tab").SelectedIndex = 1;
@@ -175,7 +176,7 @@ namespace SysLogMgr.Tests
 					// A port that is not a number is reported, and the dialog stays
 					Control<TextBox>(f, "m_txtSysLogPort").Text = "";
 					Ui.Answer(() => Control<Button>(f, "m_btnSysLogTestConnection").PerformClick(), DialogResult.OK);
-					Control<TextBox>(f, "m_txtSysLogPort").Text = ((IPEndPoint)receiver.Client.LocalEndPoint).Port.ToString();
+					Control<TextBox>(f, "m_txtSysLogPort").Text = strPort;
 					Control<Button>(f, "m_btnSysLogTestConnection").PerformClick();
 					f.Close();
 				});
