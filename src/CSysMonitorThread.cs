@@ -120,10 +120,10 @@ namespace SysLogMgr
 				sb_mailto, intMsgLength, CSysConfig.getSysIniFilePath());
 			string strMailTo=sb_mailto.ToString();
 
-			StringBuilder sb_mailtype=new StringBuilder(intMsgLength);
+			StringBuilder sb_monitortype=new StringBuilder(intMsgLength);
 			GetPrivateProfileString("Monitor", "Type", "File",
-				sb_mailtype, intMsgLength, CSysConfig.getSysIniFilePath());
-			string strMailType=sb_mailtype.ToString();
+				sb_monitortype, intMsgLength, CSysConfig.getSysIniFilePath());
+			string strMonitorType=sb_monitortype.ToString();
 
 			m_boolRunning = true;
 			string strAddress="";
@@ -134,20 +134,20 @@ namespace SysLogMgr
 			{
 				try
 				{
-					if(strMailType!="File")
+					if(strMonitorType!="File")
 					{
 						// Read log file name
-						StringBuilder strhost=new StringBuilder(intMsgLength);
+						StringBuilder sb_value=new StringBuilder(intMsgLength);
 						GetPrivateProfileString("LogFile", "0", "",
-												strhost, intMsgLength, CSysConfig.getSysIniFilePath());
-						string[] strValue=strhost.ToString().Split('|');
+												sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+						string[] strValue=sb_value.ToString().Split('|');
 						m_strLogPath=strValue.Length>1 ? strValue[1] : "";
 						if(m_strLogPath=="")
 							m_strLogPath=Environment.CurrentDirectory+"\\Log";
 						// Create LogFolder if not exists
 						m_SysLog=new CLog(m_strLogPath, true, "S");
 
-						strhost=null;
+						sb_value=null;
 						String strName;
 						strName=Dns.GetHostByName("localhost").HostName;
 						IPHostEntry ipInfo = Dns.GetHostByName(strName);
@@ -157,11 +157,11 @@ namespace SysLogMgr
 						String myIP = IPHost.AddressList[0].ToString() ;
 						IPAddress ip = IPAddress.Parse(strAddress);
 
-						strhost=new StringBuilder(intMsgLength);
+						sb_value=new StringBuilder(intMsgLength);
 						GetPrivateProfileString("Network", "Port", "514",
-							strhost, intMsgLength, CSysConfig.getSysIniFilePath());
-						intPort=int.Parse(strhost.ToString());
-						strhost=null;
+							sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+						intPort=int.Parse(sb_value.ToString());
+						sb_value=null;
 						IPEndPoint ep = new IPEndPoint(ip, intPort);
 						listener = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
 
@@ -201,7 +201,7 @@ namespace SysLogMgr
 		{
 			// New created connection
 			IPEndPoint IpEnd = new IPEndPoint(IPAddress.Any, 0);
-			System.Net.EndPoint tmpIpEnd = (System.Net.EndPoint)IpEnd;
+			System.Net.EndPoint tmpIpEnd = IpEnd;
             
 			// Async receive call
 			listener.BeginReceiveFrom(this.byteData, 0, this.byteData.Length, SocketFlags.None,
@@ -280,30 +280,30 @@ namespace SysLogMgr
 				// Header info for Email
 				if(m_boolPause==false)
 				{
-					StringBuilder sb_mailfrom=new StringBuilder(intMsgLength);
+					StringBuilder sb_value=new StringBuilder(intMsgLength);
 					GetPrivateProfileString("Email", "SendFm", "sender@mail.example",
-										sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-					string strMailFrom=sb_mailfrom.ToString();
-					sb_mailfrom=null;
+										sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+					string strMailFrom=sb_value.ToString();
+					sb_value=null;
 
-					sb_mailfrom=new StringBuilder(intMsgLength);
+					sb_value=new StringBuilder(intMsgLength);
 					GetPrivateProfileString("Email", "SendTo", "alerts@mail.example",
-						sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-					string strMailTo=sb_mailfrom.ToString();
-					sb_mailfrom=null;
+						sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+					string strMailTo=sb_value.ToString();
+					sb_value=null;
 
 					// Read channel data from ini file
-					sb_mailfrom=new StringBuilder(intMsgLength);
+					sb_value=new StringBuilder(intMsgLength);
 					GetPrivateProfileString("Channel", "2", "alerts@mail.example",
-						sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-					string strSoundBeepFlag=sb_mailfrom.ToString();
-					sb_mailfrom=null;
+						sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+					string strSoundBeepFlag=sb_value.ToString();
+					sb_value=null;
 
-					sb_mailfrom=new StringBuilder(intMsgLength);
+					sb_value=new StringBuilder(intMsgLength);
 					GetPrivateProfileString("Channel", "3", "alerts@mail.example",
-						sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-					string strSoundWaveFlag=sb_mailfrom.ToString();
-					sb_mailfrom=null;
+						sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+					string strSoundWaveFlag=sb_value.ToString();
+					sb_value=null;
 
 					DateTime dt=DateTime.Now;
 
@@ -314,13 +314,12 @@ namespace SysLogMgr
 					EndPoint tmpRemote = sender;
 					int intReceived=listener.EndReceiveFrom(ar, ref tmpRemote);
 
-					byte[] msg=byteData;
 					string strMsg="";
 					for(int i=0; i<intReceived && i<intMsgLength; i++)
 					{
-						if(msg[i]==0)
+						if(byteData[i]==0)
 							break;
-						strMsg+=Convert.ToChar(msg[i]);
+						strMsg+=Convert.ToChar(byteData[i]);
 					}
 
 					// Check if it is the win2000 message
@@ -344,8 +343,7 @@ namespace SysLogMgr
 
 					string strFacility, strSeverity;
 					int intFacitity, intSeverity;
-					string strMessageOut=strMsgType;
-					mapMsgType(strMessageOut, out strFacility, 
+					mapMsgType(strMsgType, out strFacility, 
 								out strSeverity, out intFacitity, out intSeverity);
 
 
@@ -378,8 +376,8 @@ namespace SysLogMgr
 						second=strHostAddress.IndexOf(" ", 0);
 						strHostAddress=strHostAddress.Substring(0, second+1).Trim();
 
-						int found=((IPEndPoint)tmpRemote).ToString().IndexOf(":",0, ((IPEndPoint)tmpRemote).ToString().Length);
-						strHostAddress=((IPEndPoint)tmpRemote).ToString().Substring(0, found);
+						int found=tmpRemote.ToString().IndexOf(":",0, tmpRemote.ToString().Length);
+						strHostAddress=tmpRemote.ToString().Substring(0, found);
 
 						// Get mesage, the text after the src= value
 						strDesc=strMsg.Substring(first+second+1);
@@ -389,7 +387,7 @@ namespace SysLogMgr
 					}
 
 					// Add to List of Log Items
-					((frmMain)m_frmMain).AddSysLogItem(strTimeStamp, strHostAddress, 
+					m_frmMain.AddSysLogItem(strTimeStamp, strHostAddress, 
 						strFacility, strSeverity, "", strDesc);
 					string strFind=strTimeStamp+","+strHostAddress+","+strFacility+","+
 						strSeverity+","+""+","+strDesc;
@@ -526,7 +524,7 @@ namespace SysLogMgr
 								int ipPort=int.Parse(sb.ToString());
 
 								UdpClient udp=new UdpClient(ipAddr, ipPort);
-								udp.Send(msg, intReceived);
+								udp.Send(byteData, intReceived);
 								udp.Close();
 							}
 
@@ -584,21 +582,21 @@ namespace SysLogMgr
 			string strFiltered="";
 
 			// Read from ini file
-			StringBuilder sb_mailfrom=new StringBuilder(intMsgLength);
+			StringBuilder sb_value=new StringBuilder(intMsgLength);
 			GetPrivateProfileString("IP", "Alert all hosts", "False",
-				sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-			if(sb_mailfrom.ToString()=="True")
+				sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+			if(sb_value.ToString()=="True")
 			{
-				sb_mailfrom=null;
+				sb_value=null;
 				return false;
 			}
-			sb_mailfrom=null;
-			sb_mailfrom=new StringBuilder(intMsgLength);
+			sb_value=null;
+			sb_value=new StringBuilder(intMsgLength);
 			GetPrivateProfileString("IP", "Alert host only", "False",
-				sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-			if(sb_mailfrom.ToString()=="True")
+				sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+			if(sb_value.ToString()=="True")
 			{
-				sb_mailfrom=null;
+				sb_value=null;
 				int i=0;
 				while(true)
 				{
@@ -621,14 +619,14 @@ namespace SysLogMgr
 				}
 				return true;
 			}
-			sb_mailfrom=null;
+			sb_value=null;
 
-			sb_mailfrom=new StringBuilder(intMsgLength);
+			sb_value=new StringBuilder(intMsgLength);
 			GetPrivateProfileString("IP", "Except host only", "False",
-				sb_mailfrom, intMsgLength, CSysConfig.getSysIniFilePath());
-			if(sb_mailfrom.ToString()=="True")
+				sb_value, intMsgLength, CSysConfig.getSysIniFilePath());
+			if(sb_value.ToString()=="True")
 			{
-				sb_mailfrom=null;
+				sb_value=null;
 				int i=0;
 				while(true)
 				{
@@ -651,7 +649,7 @@ namespace SysLogMgr
 				}
 				return false;
 			}
-			sb_mailfrom=null;
+			sb_value=null;
 			return false;
 		}
 		// Stop Monitor the log
