@@ -48,7 +48,7 @@ namespace SysLogMgr
 		private System.Windows.Forms.ListView m_lstViewRight;
 		private System.Windows.Forms.ToolBarButton m_tbtnStart;
 		private System.Windows.Forms.ToolBarButton m_tbtnStop;
-		private System.Windows.Forms.ToolBarButton m_tbtnEmail;
+		private System.Windows.Forms.ToolBarButton m_tbtnFilter;
 		private System.Windows.Forms.ToolBarButton m_tbtnAlarm;
 		private System.Windows.Forms.ToolBarButton m_tbtnExit;
 		private System.Windows.Forms.MenuItem m_mnuExit;
@@ -218,7 +218,7 @@ namespace SysLogMgr
 			this.toolBarButton4 = new System.Windows.Forms.ToolBarButton();
 			this.m_tbtnSetup = new System.Windows.Forms.ToolBarButton();
 			this.m_tbtnAlarm = new System.Windows.Forms.ToolBarButton();
-			this.m_tbtnEmail = new System.Windows.Forms.ToolBarButton();
+			this.m_tbtnFilter = new System.Windows.Forms.ToolBarButton();
 			this.toolBarButton6 = new System.Windows.Forms.ToolBarButton();
 			this.m_tbtnHelp = new System.Windows.Forms.ToolBarButton();
 			this.toolBarButton5 = new System.Windows.Forms.ToolBarButton();
@@ -562,7 +562,7 @@ namespace SysLogMgr
 																						 this.toolBarButton4,
 																						 this.m_tbtnSetup,
 																						 this.m_tbtnAlarm,
-																						 this.m_tbtnEmail,
+																						 this.m_tbtnFilter,
 																						 this.toolBarButton6,
 																						 this.m_tbtnHelp,
 																						 this.toolBarButton5,
@@ -677,10 +677,10 @@ namespace SysLogMgr
 			this.m_tbtnAlarm.ImageIndex = 5;
 			this.m_tbtnAlarm.Text = "Alarm";
 			// 
-			// m_tbtnEmail
+			// m_tbtnFilter
 			// 
-			this.m_tbtnEmail.ImageIndex = 6;
-			this.m_tbtnEmail.Text = "Filter";
+			this.m_tbtnFilter.ImageIndex = 6;
+			this.m_tbtnFilter.Text = "Filter";
 			// 
 			// toolBarButton6
 			// 
@@ -882,70 +882,68 @@ namespace SysLogMgr
 			// m_ErrorLog and m_AlertLog must be created before StartServer runs, because
 			// StartServer and AddProcessLog write to them.
 			CSysConfig.Load();
-			StringBuilder sb_log_path_tmp = new StringBuilder(1024);
-			GetPrivateProfileString("Log Path","Reset","False",sb_log_path_tmp,1024,
+			StringBuilder sb = new StringBuilder(1024);
+			GetPrivateProfileString("Log Path","Reset","False",sb,1024,
 				CSysConfig.getSysIniFilePath());
-			string m_strResetLogPath = sb_log_path_tmp.ToString();
-			sb_log_path_tmp = null;
+			string strResetLogPath = sb.ToString();
+			sb = null;
 			// The match is exact and case-sensitive, so only "True" applies. The three LogFile
 			// entries are reset to <current directory>\Log, and the flag is written back to
 			// "False" so the reset happens once.
-			if (m_strResetLogPath=="True") 
+			if (strResetLogPath=="True") 
 			{
 				// CurrentDirectory depends on how the program was launched and need not be the
 				// executable's folder.
-				string m_LogPath = System.Environment.CurrentDirectory+"\\Log";
-				if (!Directory.Exists(m_LogPath)) Directory.CreateDirectory(m_LogPath);
+				string strLogPath = System.Environment.CurrentDirectory+"\\Log";
+				if (!Directory.Exists(strLogPath)) Directory.CreateDirectory(strLogPath);
 
-				WritePrivateProfileString("LogFile","0","System Log|"+m_LogPath,CSysConfig.getSysIniFilePath());
-				WritePrivateProfileString("LogFile","1","Internal Error Log|"+m_LogPath,CSysConfig.getSysIniFilePath());
-				WritePrivateProfileString("LogFile","2","Alarm Log|"+m_LogPath,CSysConfig.getSysIniFilePath());
+				WritePrivateProfileString("LogFile","0","System Log|"+strLogPath,CSysConfig.getSysIniFilePath());
+				WritePrivateProfileString("LogFile","1","Internal Error Log|"+strLogPath,CSysConfig.getSysIniFilePath());
+				WritePrivateProfileString("LogFile","2","Alarm Log|"+strLogPath,CSysConfig.getSysIniFilePath());
 				WritePrivateProfileString("Log Path","Reset","False",CSysConfig.getSysIniFilePath());
 			}
 			
-			sb_log_path_tmp = new StringBuilder(1024);
-			GetPrivateProfileString("LogFile","1","",sb_log_path_tmp,1024,
+			sb = new StringBuilder(1024);
+			GetPrivateProfileString("LogFile","1","",sb,1024,
 				CSysConfig.getSysIniFilePath());
-			string[] arr = sb_log_path_tmp.ToString().Split('|');
+			string[] arr = sb.ToString().Split('|');
 			// Each entry has the form "type|path". A missing entry, or one with no '|', and an
 			// empty path fall back to the Log folder.
-			string m_strType = arr[0], m_strPath = arr.Length>1 ? arr[1] : "";
-			if (m_strPath=="") m_strPath = System.Environment.CurrentDirectory+"\\Log";
-			m_ErrorLog = new CLog(m_strPath,true,"E");
-			sb_log_path_tmp=null;
+			string strType = arr[0], strPath = arr.Length>1 ? arr[1] : "";
+			if (strPath=="") strPath = System.Environment.CurrentDirectory+"\\Log";
+			m_ErrorLog = new CLog(strPath,true,"E");
+			sb=null;
 
-			sb_log_path_tmp = new StringBuilder(1024);
-			GetPrivateProfileString("LogFile","2","",sb_log_path_tmp,1024,
+			sb = new StringBuilder(1024);
+			GetPrivateProfileString("LogFile","2","",sb,1024,
 				CSysConfig.getSysIniFilePath());
-			arr = sb_log_path_tmp.ToString().Split('|');
-			m_strType = arr[0]; m_strPath = arr.Length>1 ? arr[1] : "";
-			if (m_strPath=="") m_strPath = System.Environment.CurrentDirectory+"\\Log";
-			m_AlertLog = new CLog(m_strPath,true,"A");
-			sb_log_path_tmp=null;
+			arr = sb.ToString().Split('|');
+			strType = arr[0]; strPath = arr.Length>1 ? arr[1] : "";
+			if (strPath=="") strPath = System.Environment.CurrentDirectory+"\\Log";
+			m_AlertLog = new CLog(strPath,true,"A");
+			sb=null;
 			
 			this.Cursor = Cursors.WaitCursor;
-			sb_log_path_tmp = new StringBuilder(1024);
-			GetPrivateProfileString("General","Initial Start","Y",sb_log_path_tmp,1024,
+			sb = new StringBuilder(1024);
+			GetPrivateProfileString("General","Initial Start","Y",sb,1024,
 				CSysConfig.getSysIniFilePath());
-			string m_strStartServer = sb_log_path_tmp.ToString();
-			sb_log_path_tmp=null;
+			string strInitialStart = sb.ToString();
+			sb=null;
 			// The match is exact: only "Y" starts listening at load. Any other value leaves the
 			// daemon stopped.
-			if (m_strStartServer=="Y") 
+			if (strInitialStart=="Y") 
 			{
 				if (!StartServer()) 
 				{
 					this.Cursor = Cursors.Default;
 					MessageBox.Show("Fail to start SysLog Daemon !",this.Text);					
 					myNiceMenu.mnsStop.Enabled=false;
-					// Buttons[1] is Start and Buttons[2] is Stop, because index 0 is a separator.
-					// Reordering the toolbar's AddRange breaks these indexes here and elsewhere.
-					this.m_toolBar.Buttons[2].Pushed=true;
+					m_tbtnStop.Pushed=true;
 				} 
 				else 
 				{
 					myNiceMenu.mnsStart.Enabled=false;
-					this.m_toolBar.Buttons[1].Pushed=true;
+					m_tbtnStart.Pushed=true;
 				}
 			} 
 			else 
@@ -959,12 +957,12 @@ namespace SysLogMgr
 				UpdateStatusBarByClick(false);
 			}
 
-			sb_log_path_tmp = new StringBuilder(1024);
-			GetPrivateProfileString("General","Run as Service","Y",sb_log_path_tmp,1024,
+			sb = new StringBuilder(1024);
+			GetPrivateProfileString("General","Run as Service","Y",sb,1024,
 				CSysConfig.getSysIniFilePath());
-			string m_strStart = sb_log_path_tmp.ToString();
+			string strRunAsService = sb.ToString();
 			// "Y" starts the program hidden in the tray. Anything else opens it maximized.
-			if (m_strStart=="Y") 
+			if (strRunAsService=="Y") 
 			{
 				this.WindowState=FormWindowState.Minimized;
 				this.Visible=false;
@@ -974,7 +972,7 @@ namespace SysLogMgr
 				this.WindowState=FormWindowState.Maximized;
 				this.Visible=true;
 			}
-			sb_log_path_tmp=null;
+			sb=null;
 
 			this.Cursor = Cursors.Default;
 		}
@@ -986,11 +984,11 @@ namespace SysLogMgr
 			string strHostName = Dns.GetHostByName("localhost").HostName;
 			IPHostEntry ipEntry = Dns.GetHostByName(strHostName);
 			strHostIP = ipEntry.AddressList[0].ToString();
-			StringBuilder sb_log_path_tmp = new StringBuilder(1024);
-			GetPrivateProfileString("Network","Port","514",sb_log_path_tmp,1024,CSysConfig.getSysIniFilePath());
+			StringBuilder sb = new StringBuilder(1024);
+			GetPrivateProfileString("Network","Port","514",sb,1024,CSysConfig.getSysIniFilePath());
 			// The port defaults to 514. A non-numeric INI value makes int.Parse throw.
-			int intListenPort = int.Parse(sb_log_path_tmp.ToString());
-			sb_log_path_tmp=null;
+			int intListenPort = int.Parse(sb.ToString());
+			sb=null;
 			if (!start)
 				UpdateStatusBar(strHostIP,intListenPort,"Stopped");
 			else
@@ -1025,12 +1023,12 @@ namespace SysLogMgr
 		}
 
 		/// <summary> Function to update status at bottom attribute portion of Status Bar </summary>
-		public void UpdateStatusBar(string strHostIP, int intListenPort, string m_strType) 
+		public void UpdateStatusBar(string strHostIP, int intListenPort, string strStatus) 
 		{
 			// The monitor thread calls this too; the status bar is redrawn only on its own thread.
 			if (m_statusBar.InvokeRequired)
 			{
-				m_statusBar.BeginInvoke((MethodInvoker)delegate { UpdateStatusBar(strHostIP, intListenPort, m_strType); });
+				m_statusBar.BeginInvoke((MethodInvoker)delegate { UpdateStatusBar(strHostIP, intListenPort, strStatus); });
 				return;
 			}
 			m_statusBar.Text=versionstring;
@@ -1040,7 +1038,7 @@ namespace SysLogMgr
 			// not pile up states.
 			m_statusBar.Text=m_statusBar.Text.Replace("Stopped","");
 			m_statusBar.Text=m_statusBar.Text.Replace("Pause","");
-			m_statusBar.Text=m_statusBar.Text.Trim()+" "+m_strType;
+			m_statusBar.Text=m_statusBar.Text.Trim()+" "+strStatus;
 		}
 
 		/// <summary> Function to Create Log Monitor Thread(s) for each log file type</summary>
@@ -1061,10 +1059,10 @@ namespace SysLogMgr
 					if (sb_log_path_tmp.ToString().Length!=0) 
 					{
 						string[] arr = sb_log_path_tmp.ToString().Split('|');
-						string m_strType = arr[0], m_strPath = arr.Length>1 ? arr[1] : "";
-						if (m_strPath=="") m_strPath = System.Environment.CurrentDirectory+"\\Log";
+						string strType = arr[0], strPath = arr.Length>1 ? arr[1] : "";
+						if (strPath=="") strPath = System.Environment.CurrentDirectory+"\\Log";
 
-						monitor[i] = new CSysMonitorThread(i,m_strPath,this);
+						monitor[i] = new CSysMonitorThread(i,strPath,this);
 						thread = new Thread(new ThreadStart(monitor[i].CreateIndLogMonitorThread));
 						thread.Start();
 						// The worker gets one second to set boolSuccess before it is read. Each
@@ -1144,8 +1142,8 @@ namespace SysLogMgr
 				m_boolStarted=false;
 				myNiceMenu.mnsStop.Enabled=false;
 				myNiceMenu.mnsStart.Enabled=true;
-                				m_toolBar.Buttons[1].Pushed=false;
-				m_toolBar.Buttons[2].Pushed=true;
+                				m_tbtnStart.Pushed=false;
+				m_tbtnStop.Pushed=true;
 				MessageBox.Show("Fail to start SysLog Daemon !",this.Text);
 				return;
 			} 
@@ -1159,8 +1157,8 @@ namespace SysLogMgr
 			m_boolStarted=true;
 			myNiceMenu.mnsStop.Enabled=true;
 			myNiceMenu.mnsStart.Enabled=false;
-            			m_toolBar.Buttons[1].Pushed=true;
-			m_toolBar.Buttons[2].Pushed=false;
+            			m_tbtnStart.Pushed=true;
+			m_tbtnStop.Pushed=false;
 			UpdateStatusBarByClick(true);
 			this.Cursor=Cursors.Default;
 		}
@@ -1259,10 +1257,10 @@ namespace SysLogMgr
 			else
 				item.BackColor=Color.LemonChiffon;
 			item.ImageIndex=3;
-			string m_strContent = strDateTime+","+strText+","+strChannel+","+strReceiver+","+strStatus;
+			string strContent = strDateTime+","+strText+","+strChannel+","+strReceiver+","+strStatus;
 			// Each alarm row is also written to the alert log as one line. The fields appear in
 			// column order joined by commas.
-			m_AlertLog.WriteLine(m_strContent);
+			m_AlertLog.WriteLine(strContent);
 		}
 
 		/// <summary> Event handler when application is closing </summary>
@@ -1335,8 +1333,8 @@ namespace SysLogMgr
 			{
 				myNiceMenu.mnsStop.Enabled=false;
 				myNiceMenu.mnsStart.Enabled=true;
-				m_toolBar.Buttons[1].Pushed=false;
-				m_toolBar.Buttons[2].Pushed=true;
+				m_tbtnStart.Pushed=false;
+				m_tbtnStop.Pushed=true;
 				MessageBox.Show("Server is already stopped !",this.Text);
 				return;
 			}
@@ -1355,8 +1353,8 @@ namespace SysLogMgr
 			}
 			myNiceMenu.mnsStop.Enabled=false;
 			myNiceMenu.mnsStart.Enabled=true;
-			m_toolBar.Buttons[1].Pushed=false;
-			m_toolBar.Buttons[2].Pushed=true;
+			m_tbtnStart.Pushed=false;
+			m_tbtnStop.Pushed=true;
 			UpdateStatusBarByClick(false);
 		}
 
@@ -1448,7 +1446,7 @@ namespace SysLogMgr
 		private void m_toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
 			// Buttons are told apart by their Text, so renaming a button's caption silently stops
-			// its action. "Filter" is the caption of m_tbtnEmail.
+			// its action.
 			switch (e.Button.Text) 
 			{
 				case "Start":
@@ -1589,9 +1587,9 @@ namespace SysLogMgr
 			// The cast assumes the sender is a NiceMenu item. The constructor wires this handler
 			// through UpdateMenu.
 			NiceMenu nmnu=(NiceMenu) sender ;
-			string strViewIndex = nmnu.Text.Replace("&","");
-			if (hash[strViewIndex]==null) return;
-			switch((int) hash[strViewIndex]) 
+			string strMenuText = nmnu.Text.Replace("&","");
+			if (hash[strMenuText]==null) return;
+			switch((int) hash[strMenuText]) 
 			{
 				case 0:
 					ClickStartMenuItem();
