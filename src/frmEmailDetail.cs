@@ -256,7 +256,7 @@ namespace SysLogMgr
 			this.m_tabEmail.Size = new System.Drawing.Size(768, 382);
 			this.m_tabEmail.TabIndex = 0;
 			this.m_tabEmail.Text = "Email";
-			this.m_tabEmail.Click += new System.EventHandler(this.m_tabGeneral_Click);
+			this.m_tabEmail.Click += new System.EventHandler(this.m_tabEmail_Click);
 			// 
 			// label15
 			// 
@@ -1335,7 +1335,7 @@ namespace SysLogMgr
 			}
 		}
 
-		private void m_tabGeneral_Click(object sender, System.EventArgs e)
+		private void m_tabEmail_Click(object sender, System.EventArgs e)
 		{
 		
 		}
