@@ -1390,10 +1390,9 @@ namespace SysLogMgr
 		{
 			string Message="";
 			string Sender = "";
-			DateTime T = DateTime.Now;
 			// The BSD syslog header timestamp is month first, e.g. "Mar 07 14:05:09". The e-mail
 			// test puts the day first.
-			string TerminalTime = T.ToString("MMM dd HH:mm:ss");
+			string TerminalTime = DateTime.Now.ToString("MMM dd HH:mm:ss");
 			
 			string sHostName = Dns.GetHostByName("localhost").HostName;
 			System.Net.IPHostEntry local = Dns.GetHostByName(sHostName); 
